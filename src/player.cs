@@ -1,0 +1,327 @@
+using UnityEngine;
+[System.Serializable]
+public class player : MonoBehaviour
+{
+    /// <summary>
+    /// Control mode read by Update: 0 = arrow keys, 1 = screen taps split at mid-width, 2 = device
+    /// tilt. Start overwrites it with control_num.
+    /// </summary>
+    public static float controls = 2;
+    public GameObject lifebar;
+    private bool die;
+    public GameObject jetbody;
+    private float roll;
+    private float rolly;
+    private float ptim;
+    /// <summary>
+    /// Life-bar width lost per enemy bullet hit; selectjet1 sets it per jet (0.1, 0.05 or 0.01).
+    /// </summary>
+    public static float hurt = 0.1f;
+    public float control_num;
+
+    public player()
+    {
+    }
+
+    public virtual void Start()
+    {
+        die = false;
+        // 180 is the level, unrolled angle for the jet body's z axis; steering moves it toward 200
+        // and back.
+        this.roll = 180;
+        controls = control_num;
+        this.ptim = 0;
+    }
+    public virtual void Update()
+    {
+        bool active = true;
+        // Nothing moves until both flags are set; once the game is over h goes false, so this
+        // whole update stops.
+        if (gameOn.h == active && gameOn.gameStart == active)
+        {
+            float halfWidth;
+            int  groundY =  0;
+            Vector3  position =  this.transform.position;
+            float  rollZ;
+            Vector3  anglesZ;
+            float  rollX;
+            Vector3  anglesX;
+            int  keySpin;
+            Vector3  keyVelocity;
+            int  mouseSpin;
+            Vector3  mouseVelocity;
+            // The jet is pinned to height 0 every frame so collisions and tilt cannot lift or sink
+            // it.
+            position.y = groundY;
+            this.transform.position = position;
+            if (!die)
+            {
+                // Power-up 0 means none, so the collider is restored and the blast counter reset
+                // for the next power-up 3.
+                if (powers.j == 0)
+                {
+                    this.GetComponent<Collider>().enabled = true;
+                    ptim = 0;
+                }
+
+                // Power-up 2 turns off the collider, so no hits register while it lasts.
+                if (powers.j == 2)
+                    this.GetComponent<Collider>().enabled = false;
+
+                if (powers.j == 3)
+                {
+                    this.GetComponent<Collider>().enabled = false;
+                    // The counter stops at 10, so it passes 2 once and the blast prefab is spawned
+                    // a single time per activation.
+                    if (!(!(ptim < 10)))
+                        ptim += 1;
+
+                    if (ptim == 2)
+                        Object.Instantiate((GameObject)Resources.Load("prefbs/360blaast", typeof(GameObject)), this.transform.position, this.transform.rotation);
+                }
+
+                // The roll values are written to the child body, not to this transform, so the
+                // visual bank does not turn the flight direction.
+                rollZ = this.roll;
+                anglesZ = jetbody.transform.eulerAngles;
+                anglesZ.z = rollZ;
+                jetbody.transform.eulerAngles = anglesZ;
+                rollX = this.rolly;
+                anglesX = jetbody.transform.eulerAngles;
+                anglesX.x = rollX;
+                jetbody.transform.eulerAngles = anglesX;
+                // Constant forward speed of 75 units a second along the jet's own z axis.
+                this.transform.Translate(0, 0, 75 * Time.deltaTime);
+                if (player.controls == 0)
+                    if (Input.GetKey(KeyCode.RightArrow))
+                    {
+                        this.transform.Rotate(0, 200 * Time.deltaTime, 0);
+                        // With roll starting at 180, this branch never runs, so holding the right
+                        // key does not bank the body.
+                        if (!(!(this.roll > 200)))
+                            this.roll -= 1;
+                    }
+                    else 
+                        if (Input.GetKey(KeyCode.LeftArrow))
+                        {
+                            this.transform.Rotate(0, -200 * Time.deltaTime, 0);
+                            if (!(!(this.roll < 200)))
+                                this.roll += 1;
+                        }
+                        else 
+                        {
+                            // With no key held the bank snaps back level and any spin from
+                            // collisions is removed so the jet flies straight.
+                            this.roll = 180;
+                            keySpin = 0;
+                            keyVelocity = this.GetComponent<Rigidbody>().angularVelocity;
+                            keyVelocity.y = keySpin;
+                            this.GetComponent<Rigidbody>().angularVelocity = keyVelocity;
+                        }
+
+                if (player.controls == 1)
+                {
+                    // A tap exactly on the centre column counts as neither side and levels the
+                    // bank.
+                    halfWidth = Screen.width / 2;
+                    if (Input.GetMouseButton(0))
+                        if (!(!(Input.mousePosition.x > halfWidth)))
+                        {
+                            this.transform.Rotate(0, 200 * Time.deltaTime, 0);
+                            if (!(!(this.roll > 200)))
+                                this.roll -= 1;
+                        }
+                        else 
+                            if (!(!(Input.mousePosition.x < halfWidth)))
+                            {
+                                this.transform.Rotate(0, -200 * Time.deltaTime, 0);
+                                if (!(!(this.roll < 200)))
+                                    this.roll += 1;
+                            }
+                            else 
+                                this.roll = 180;
+                    else 
+                    {
+                        // Spin is cleared only when nothing is pressed, the same way as in key
+                        // mode.
+                        mouseSpin = 0;
+                        mouseVelocity = this.GetComponent<Rigidbody>().angularVelocity;
+                        mouseVelocity.y = mouseSpin;
+                        this.GetComponent<Rigidbody>().angularVelocity = mouseVelocity;
+                    }
+
+                }
+
+                if (player.controls == 2)
+                {
+                    this.transform.Rotate(0, Input.acceleration.x * 400 * Time.deltaTime, 0);
+                    // Bank follows tilt directly: a tilt of 0.4 gives 180 - 20 = 160 degrees.
+                    this.roll = 180 + -Input.acceleration.x * 50;
+                }
+
+                // A width of 0 or below means no life left; the best score is saved only if this
+                // run beat it.
+                if (!(this.lifebar.transform.localScale.x > 0))
+                {
+                    gameOn.GameOver = true;
+                    gameOn.h = false;
+                    jetbody.SetActive(false);
+                    this.GetComponent<Collider>().enabled = false;
+                    if (!(!(gameOn.score > PlayerPrefs.GetFloat("score"))))
+                        PlayerPrefs.SetFloat("score", gameOn.score);
+
+                }
+
+            }
+
+        }
+
+    }
+
+    /// <summary>
+    /// Solid hits: enemies and blocks take a whole unit (the full bar), enemy bullets take hurt.
+    /// The same tags are also handled as triggers below.
+    /// </summary>
+    public virtual void OnCollisionEnter(Collision col)
+    {
+        float enemyWidth;
+        Vector3  enemyScale;
+        float  blockWidth;
+        Vector3  blockScale;
+        float  bulletWidth;
+        Vector3  bulletScale;
+        if (col.gameObject.tag == "enemy")
+        {
+            Object.Instantiate((GameObject)Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
+            // No further damage once the bar is empty, but one hit can still push the width below
+            // 0.
+            if (!(this.lifebar.transform.localScale.x <= 0))
+            {
+                enemyWidth = this.lifebar.transform.localScale.x - 1;
+                enemyScale = this.lifebar.transform.localScale;
+                enemyScale.x = enemyWidth;
+                this.lifebar.transform.localScale = enemyScale;
+            }
+
+        }
+
+        if (col.gameObject.tag == "block")
+        {
+            Object.Instantiate((GameObject)Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
+            if (!(this.lifebar.transform.localScale.x <= 0))
+            {
+                blockWidth = this.lifebar.transform.localScale.x - 1;
+                blockScale = this.lifebar.transform.localScale;
+                blockScale.x = blockWidth;
+                this.lifebar.transform.localScale = blockScale;
+            }
+
+        }
+
+        if (col.gameObject.tag == "ebullet")
+        {
+            Object.Instantiate((GameObject)Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
+            if (!(this.lifebar.transform.localScale.x <= 0))
+            {
+                bulletWidth = this.lifebar.transform.localScale.x - player.hurt;
+                bulletScale = this.lifebar.transform.localScale;
+                bulletScale.x = bulletWidth;
+                this.lifebar.transform.localScale = bulletScale;
+            }
+
+        }
+
+    }
+
+    /// <summary>
+    /// Same damage rules as for collisions, plus life pickups that refill the bar.
+    /// </summary>
+    public virtual void OnTriggerEnter(Collider col)
+    {
+        float lifeWidth;
+        Vector3  lifeScale;
+        float  capWidth;
+        Vector3  capScale;
+        float  enemyWidth;
+        Vector3  enemyScale;
+        float  blockWidth;
+        Vector3  blockScale;
+        float  bulletWidth;
+        Vector3  bulletScale;
+        if (col.gameObject.tag == "life")
+        {
+            Object.Instantiate((GameObject)Resources.Load("prefbs/starblast", typeof(GameObject)), this.transform.position, this.transform.rotation);
+            // A pickup adds 0.5 only below full, and the next check clamps the result to 1, so 0.8
+            // becomes 1 and not 1.3.
+            if (!(this.lifebar.transform.localScale.x >= 1f))
+            {
+                lifeWidth = this.lifebar.transform.localScale.x + 0.5f;
+                lifeScale = this.lifebar.transform.localScale;
+                lifeScale.x = lifeWidth;
+                this.lifebar.transform.localScale = lifeScale;
+            }
+
+            if (!(!(this.lifebar.transform.localScale.x > 1f)))
+            {
+                capWidth = 1f;
+                capScale = this.lifebar.transform.localScale;
+                capScale.x = capWidth;
+                this.lifebar.transform.localScale = capScale;
+            }
+
+        }
+
+        if (col.gameObject.tag == "enemy")
+        {
+            Object.Instantiate((GameObject)Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
+            if (!(this.lifebar.transform.localScale.x <= 0))
+            {
+                enemyWidth = this.lifebar.transform.localScale.x - 1;
+                enemyScale = this.lifebar.transform.localScale;
+                enemyScale.x = enemyWidth;
+                this.lifebar.transform.localScale = enemyScale;
+            }
+
+        }
+
+        if (col.gameObject.tag == "block")
+        {
+            Object.Instantiate((GameObject)Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
+            if (!(this.lifebar.transform.localScale.x <= 0))
+            {
+                blockWidth = this.lifebar.transform.localScale.x - 1;
+                blockScale = this.lifebar.transform.localScale;
+                blockScale.x = blockWidth;
+                this.lifebar.transform.localScale = blockScale;
+            }
+
+        }
+
+        if (col.gameObject.tag == "ebullet")
+        {
+            Object.Instantiate((GameObject)Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
+            if (!(this.lifebar.transform.localScale.x <= 0))
+            {
+                bulletWidth = this.lifebar.transform.localScale.x - player.hurt;
+                bulletScale = this.lifebar.transform.localScale;
+                bulletScale.x = bulletWidth;
+                this.lifebar.transform.localScale = bulletScale;
+            }
+
+        }
+
+    }
+
+    public virtual void OnTriggerExit(Collider col)
+    {
+        if (col.gameObject.tag == "enemy")
+        {
+        }
+
+    }
+
+    public virtual void Main()
+    {
+    }
+
+}
