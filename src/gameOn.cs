@@ -52,7 +52,12 @@ public class gameOn : MonoBehaviour {
         if (h == true && gameStart == false)
         {
             Gamestart.SetActive(true);
-        
+            // A tap starts the game and hides the start screen.
+            if (Input.GetMouseButtonDown(0))
+            {
+                gameStart = true;
+                Gamestart.SetActive(false);
+            }
         }
         if (GameOver == true)
         {

@@ -26,8 +26,8 @@ public class player : MonoBehaviour
     public virtual void Start()
     {
         die = false;
-        // 180 is the level, unrolled angle for the jet body's z axis; steering moves it toward 200
-        // and back.
+        // 180 is the level, unrolled angle for the jet body's z axis; steering moves it toward 160
+        // on right turns and 200 on left ones, and back.
         this.roll = 180;
         controls = control_num;
         this.ptim = 0;
@@ -96,9 +96,7 @@ public class player : MonoBehaviour
                     if (Input.GetKey(KeyCode.RightArrow))
                     {
                         this.transform.Rotate(0, 200 * Time.deltaTime, 0);
-                        // With roll starting at 180, this branch never runs, so holding the right
-                        // key does not bank the body.
-                        if (!(!(this.roll > 200)))
+                        if (!(!(this.roll > 160)))
                             this.roll -= 1;
                     }
                     else 
@@ -128,7 +126,7 @@ public class player : MonoBehaviour
                         if (!(!(Input.mousePosition.x > halfWidth)))
                         {
                             this.transform.Rotate(0, 200 * Time.deltaTime, 0);
-                            if (!(!(this.roll > 200)))
+                            if (!(!(this.roll > 160)))
                                 this.roll -= 1;
                         }
                         else 
