@@ -69,7 +69,7 @@ public class createobs1 : MonoBehaviour {
 			}
 
 			// Patterns 1 to 8 map to stones[0] to stones[7], and pattern 9 picks from 0 to 7.
-			// Pattern 10 picks from 8 to 11, so stones needs twelve entries.
+			// Pattern 10 picks from 8 to 10, so stones needs eleven entries.
 			if (wave.pattern == 1) {
 				i = 0;
 			}
@@ -103,7 +103,7 @@ public class createobs1 : MonoBehaviour {
 			}
 
 			if (wave.pattern == 9) {
-				i=Random.Range(0,7);
+				i=Random.Range(0,8);
 			}
 
 			if (wave.pattern == 10) {

@@ -72,9 +72,7 @@ public class gameOn : MonoBehaviour {
                 }
                 if (tim == 2)
                 {
-                    // The saved value is the previous best plus this run's score, not the run's
-                    // score alone.
-                    finalscore = PlayerPrefs.GetFloat("score") + score;
+                    finalscore = score;
 
 
                 }

@@ -418,6 +418,10 @@ public class JobTests
         Assert.False(jet.jetbody.activeSelf);
         Assert.True(on.GameOverScreen.activeSelf);
         Assert.Equal(new float[] { 5, 3, 4, 6 }, new[] { "score", "wave", "pattern", "enemylimit" }.Select(PlayerPrefs.GetFloat));
+        // A shot still in flight scores after the game is over: the best becomes this run's score.
+        gameOn.score = 9;
+        Host.Run(0.2f);
+        Assert.Equal(9, PlayerPrefs.GetFloat("score"));
     }
 
     [Theory]
