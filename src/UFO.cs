@@ -55,7 +55,7 @@ public class UFO : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		if (gameOn.h == true && gameOn.gameStart == true && die == false) {
+		if (gameOn.alive == true && gameOn.gameStart == true && die == false) {
 			// Pins the craft to the y = 0 plane every frame, whatever physics does to it.
 			transform.position = new Vector3 (transform.position.x, 0, transform.position.z);
 			shoot ();

@@ -20,7 +20,7 @@ public class bgloop1 : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		if (gameOn.h == true && gameOn.gameStart == true) {
+		if (gameOn.alive == true && gameOn.gameStart == true) {
 		tim += 1 * Time.deltaTime;
 		if (tim > createobs1.createtim) {
 			Instantiate (bg [(int)i], transform.position, transform.rotation);

@@ -7,7 +7,7 @@ using UnityEngine;
 public class bulletenemy1 : MonoBehaviour {
 	public int bulletnum;
 	public GameObject blast;
-	private bool looon = true;
+	private bool homing = true;
 	// Use this for initialization
 	public virtual void Start () {
 		Destroy (gameObject, 5);
@@ -25,11 +25,11 @@ public class bulletenemy1 : MonoBehaviour {
 					
 					transform.Translate (0, 0, 100 * Time.deltaTime);
 				// It steers toward the player only while farther than 50 units.
-				if(dist>50&&looon==a)
+				if(dist>50&&homing==a)
 				transform.LookAt(look);
 				// Once within 50 units, homing stays off for good, so the shot flies straight past
 				// a player who dodges.
-				if(dist<50)looon=false;
+				if(dist<50)homing=false;
 			}
 
 	}

@@ -21,7 +21,7 @@ public class createboss : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 		bool a = true;
-		if (gameOn.h == a && gameOn.gameStart == a) {
+		if (gameOn.alive == a && gameOn.gameStart == a) {
 			tim += 1 * Time.deltaTime;
 			if (tim > 10) {
 				Instantiate (boss [(int)i], transform.position, transform.rotation);

@@ -14,7 +14,7 @@ public class createobs1 : MonoBehaviour {
 
 	public static bool createobs = true;
 	public static float enemycount;
-	public static float enemydist;
+	public static float enemyleft;
 	public static float createtim = 2;
 	public static float enemylimit = 5;
 
@@ -27,7 +27,7 @@ public class createobs1 : MonoBehaviour {
 		createobs = true;
 		createtim = 2;
 		enemycount = 0;
-		enemydist = 0;
+		enemyleft = 0;
 		wave.pattern = 1;
 		transform.position = new Vector3 (Random.Range(-430,430), transform.position.y, transform.position.z);
 		transform.position = new Vector3 (transform.position.x, transform.position.y, Random.Range(-430,430));
@@ -41,7 +41,7 @@ public class createobs1 : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 		bool a = true;
-		if (gameOn.h == a && gameOn.gameStart == a) {
+		if (gameOn.alive == a && gameOn.gameStart == a) {
 		
 			if (createobs == a) {
 				// Spawns one enemy every half second at a random point in the 860 by 860 square
@@ -56,7 +56,7 @@ public class createobs1 : MonoBehaviour {
 						transform.position = new Vector3 (transform.position.x, transform.position.y, Random.Range(-430,430));
 						transform.position = new Vector3 (transform.position.x, 0, transform.position.z);
 						enemycount += 1;	
-						enemydist += 1;
+						enemyleft += 1;
 					}
 				}
 

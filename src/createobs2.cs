@@ -19,7 +19,7 @@ public class createobs2 : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 		bool a = true;
-		if (gameOn.h == a && gameOn.gameStart == a) {
+		if (gameOn.alive == a && gameOn.gameStart == a) {
 			tim += 1 * Time.deltaTime;
 			if (tim > createobs1.createtim) {
 				Instantiate (stones [(int)i], transform.position, transform.rotation);

@@ -27,7 +27,7 @@ public class createpower : MonoBehaviour
     void Update()
     {
 
-        if(gameOn.h == true && gameOn.gameStart == true  && powers.poweron == false && powerup==true)
+        if(gameOn.alive == true && gameOn.gameStart == true  && powers.poweron == false && powerup==true)
         {
         tim = tim + 1 * Time.deltaTime;
         i = Random.Range(0, 4);

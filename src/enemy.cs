@@ -71,7 +71,7 @@ public class enemy : MonoBehaviour {
 	// Update is called once per frame
     void Update()
     {
-        if (gameOn.h == true && gameOn.gameStart == true && die == false)
+        if (gameOn.alive == true && gameOn.gameStart == true && die == false)
         {
             // Pins the enemy to the y = 0 play plane every frame.
             transform.position = new Vector3(transform.position.x, 0, transform.position.z);
@@ -112,7 +112,7 @@ public class enemy : MonoBehaviour {
             Destroy(gameObject);
 	
             // Decrements the shared enemy count once, never below zero.
-            if (createobs1.enemydist > 0)createobs1.enemydist--;
+            if (createobs1.enemyleft > 0)createobs1.enemyleft--;
         }
     
     }

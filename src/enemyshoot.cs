@@ -22,7 +22,7 @@ public class enemyshoot : MonoBehaviour {
 	// Update is called once per frame
     void Update()
     {
-        if (gameOn.h == true && gameOn.gameStart == true)
+        if (gameOn.alive == true && gameOn.gameStart == true)
         {
             tim = tim + 1 * Time.deltaTime;
             if (tim > shoottim)

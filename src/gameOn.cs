@@ -8,7 +8,7 @@ public class gameOn : MonoBehaviour {
     public static float score;
     float tim;
     float timB;
-    public static bool h;
+    public static bool alive;
     public static bool gameStart;
     public static bool GameOver;
     public GameObject GameOverScreen;
@@ -41,7 +41,7 @@ public class gameOn : MonoBehaviour {
         score = 00;
         tim = 0;
         timB = 0;
-        h = true;
+        alive = true;
         gameStart = false;
     }
 	
@@ -49,7 +49,7 @@ public class gameOn : MonoBehaviour {
     void Update()
     {
 
-        if (h == true && gameStart == false)
+        if (alive == true && gameStart == false)
         {
             Gamestart.SetActive(true);
             // A tap starts the game and hides the start screen.
@@ -86,9 +86,9 @@ public class gameOn : MonoBehaviour {
             }
              // Wave and pattern records only ever increase; enemylimit is overwritten every frame
              // while game over.
-             if (PlayerPrefs.GetFloat("wave") < wave.k)
+             if (PlayerPrefs.GetFloat("wave") < wave.number)
              {
-                 PlayerPrefs.SetFloat("wave", wave.k);
+                 PlayerPrefs.SetFloat("wave", wave.number);
              }
              if (PlayerPrefs.GetFloat("pattern") < wave.pattern)
              {

@@ -41,15 +41,15 @@ void OnTriggerEnter (Collider col)
 	{
 		Instantiate(blast,transform.position,transform.rotation);
 		Destroy(gameObject);
-		// Sets the active power and flags it on; creatpower stops spawning while poweron is true.
-		powers.j = power_num;
+		// Sets the active power and flags it on; createpower stops spawning while poweron is true.
+		powers.kind = power_num;
 		powers.poweron = true;
 	}
 	if(col.gameObject.name =="shield")
 	{
 		Instantiate(blast,transform.position,transform.rotation);
 		Destroy(gameObject);
-		powers.j = power_num;
+		powers.kind = power_num;
 		powers.poweron = true;
 	}
 }

@@ -25,14 +25,14 @@ public class getstar : MonoBehaviour {
 		{
 			Instantiate(blast,transform.position,transform.rotation);
 			Destroy(gameObject);
-			powers.j = power_num;
+			powers.kind = power_num;
 			powers.poweron = true;
 		}
 		if(col.gameObject.name =="shield")
 		{
 			Instantiate(blast,transform.position,transform.rotation);
 			Destroy(gameObject);
-			powers.j = power_num;
+			powers.kind = power_num;
 			powers.poweron = true;
 		}	
 	}

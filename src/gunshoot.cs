@@ -19,7 +19,7 @@ public class gunshoot : MonoBehaviour {
     void Update()
     {
 
-        if (gameOn.h == true && gameOn.gameStart == true && shooton ==true)
+        if (gameOn.alive == true && gameOn.gameStart == true && shooton ==true)
         {
             tim = tim + 1 * Time.deltaTime;
             // At most one bullet per frame, so at low frame rates the fire rate drops below ten

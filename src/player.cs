@@ -35,9 +35,9 @@ public class player : MonoBehaviour
     public virtual void Update()
     {
         bool active = true;
-        // Nothing moves until both flags are set; once the game is over h goes false, so this
+        // Nothing moves until both flags are set; once the game is over alive goes false, so this
         // whole update stops.
-        if (gameOn.h == active && gameOn.gameStart == active)
+        if (gameOn.alive == active && gameOn.gameStart == active)
         {
             float halfWidth;
             int  groundY =  0;
@@ -58,17 +58,17 @@ public class player : MonoBehaviour
             {
                 // Power-up 0 means none, so the collider is restored and the blast counter reset
                 // for the next power-up 3.
-                if (powers.j == 0)
+                if (powers.kind == 0)
                 {
                     this.GetComponent<Collider>().enabled = true;
                     ptim = 0;
                 }
 
                 // Power-up 2 turns off the collider, so no hits register while it lasts.
-                if (powers.j == 2)
+                if (powers.kind == 2)
                     this.GetComponent<Collider>().enabled = false;
 
-                if (powers.j == 3)
+                if (powers.kind == 3)
                 {
                     this.GetComponent<Collider>().enabled = false;
                     // The counter stops at 10, so it passes 2 once and the blast prefab is spawned
@@ -162,7 +162,7 @@ public class player : MonoBehaviour
                 if (!(this.lifebar.transform.localScale.x > 0))
                 {
                     gameOn.GameOver = true;
-                    gameOn.h = false;
+                    gameOn.alive = false;
                     jetbody.SetActive(false);
                     this.GetComponent<Collider>().enabled = false;
                     if (!(!(gameOn.score > PlayerPrefs.GetFloat("score"))))

@@ -2,7 +2,7 @@ using UnityEngine;
 [System.Serializable]
 public class powers : MonoBehaviour
 {
-    public static float j;
+    public static float kind;
     private float tim;
     public static bool poweron;
     private float ptim;
@@ -25,23 +25,23 @@ public class powers : MonoBehaviour
         if (powers.poweron == active)
         {
             this.tim = this.tim + 1 * Time.deltaTime;
-            // When time runs out, j goes back to 0 and createpower is allowed to spawn the next
+            // When time runs out, kind goes back to 0 and createpower is allowed to spawn the next
             // pickup.
             if (!(!(this.tim > this.ptim)))
             {
                 this.tim = 0;
                 powers.poweron = false;
-                powers.j = 0;
+                powers.kind = 0;
                 createpower.powerup = true;
             }
 
         }
 
         // Kinds 0 and 3 last 5 seconds, kinds 1 and 2 last 20.
-        if (powers.j == 0 || powers.j == 3)
+        if (powers.kind == 0 || powers.kind == 3)
             this.ptim = 5;
 
-        if (powers.j == 1 || powers.j == 2)
+        if (powers.kind == 1 || powers.kind == 2)
             this.ptim = 20;
 
     }

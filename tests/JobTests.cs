@@ -12,8 +12,8 @@ public class JobTests
     public JobTests()
     {
         Host.Reset();
-        gameOn.h = gameOn.gameStart = false;
-        powers.j = 0;
+        gameOn.alive = gameOn.gameStart = false;
+        powers.kind = 0;
         powers.poweron = false;
         playersShip.playerShip = 0;
     }
@@ -261,10 +261,10 @@ public class JobTests
         Host.Run(1);
         Assert.InRange(Count("bullet(Clone)"), 8, 10);
         Assert.InRange(Host.objects.Where(o => o.name == "bullet(Clone)").Max(o => o.transform.position.z), 170, 200);
-        gameOn.h = false;
+        gameOn.alive = false;
         Host.Run(2.1f);
         Assert.Equal(0, Count("bullet(Clone)"));
-        gameOn.h = true;
+        gameOn.alive = true;
         At(Make("target", "enemy", 5), 0, 100);
         Host.Run(1);
         Assert.True(Count("blast(Clone)") > 0);
@@ -282,7 +282,7 @@ public class JobTests
         Assert.Equal(3, first.Count);
         foreach (var e in first) e.GetComponent<enemy>().lifebar.transform.localScale = new Vector3(0, 1, 1);
         Host.Run(0.1f);
-        Assert.Equal(2, wave.k);
+        Assert.Equal(2, wave.number);
         Assert.Equal(2, wave.pattern);
         Assert.Equal(4, createobs1.enemylimit);
         Host.Run(2.5f);
@@ -307,7 +307,7 @@ public class JobTests
         Play();
         wave.pattern = 10;
         createobs1.createobs = false;
-        createobs1.enemydist = 0;
+        createobs1.enemyleft = 0;
         Host.Frame();
         Assert.Equal(1, wave.pattern);
     }
@@ -319,7 +319,7 @@ public class JobTests
         Make("f3");
         var craft = Copy(Craft<enemy>(1, Shot<bulletenemy>()));
         var points = craft.GetComponent<enemy>().shootpoint;
-        createobs1.enemydist = 1;
+        createobs1.enemyleft = 1;
         Play();
         Host.Run(1.1f);
         Assert.InRange(craft.transform.position.z, 50, 60);
@@ -328,7 +328,7 @@ public class JobTests
         craft.GetComponent<enemy>().lifebar.transform.localScale = new Vector3(0, 1, 1);
         Host.Frame();
         Assert.False(craft);
-        Assert.Equal(0, createobs1.enemydist);
+        Assert.Equal(0, createobs1.enemyleft);
     }
 
     [Theory]
@@ -405,7 +405,7 @@ public class JobTests
         player.hurt = 0.1f;
         gameOn.score = 5;
         PlayerPrefs.SetFloat("score", 2);
-        wave.k = 3;
+        wave.number = 3;
         wave.pattern = 4;
         createobs1.enemylimit = 6;
         At(Make("shot", "ebullet", 1, true), 0, jet.transform.position.z);
@@ -454,7 +454,7 @@ public class JobTests
         Assert.True(pickup.transform.position.z < 270);
         Host.Run(1.5f);
         Assert.False(pickup);
-        Assert.Equal(3, powers.j);
+        Assert.Equal(3, powers.kind);
         Assert.False(jet.GetComponent<Collider>().enabled);
         Assert.Equal(1, Count("360blast(Clone)"));
         Host.Run(1.5f);
