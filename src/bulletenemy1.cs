@@ -15,7 +15,6 @@ public class bulletenemy1 : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		bool a = true;
 		GameObject go;
 			go=GameObject.Find("Player");
 			if(go){
@@ -25,7 +24,7 @@ public class bulletenemy1 : MonoBehaviour {
 					
 					transform.Translate (0, 0, 100 * Time.deltaTime);
 				// It steers toward the player only while farther than 50 units.
-				if(dist>50&&homing==a)
+				if(dist>50&&homing==true)
 				transform.LookAt(look);
 				// Once within 50 units, homing stays off for good, so the shot flies straight past
 				// a player who dodges.

@@ -20,8 +20,7 @@ public class createboss : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		bool a = true;
-		if (gameOn.alive == a && gameOn.gameStart == a) {
+		if (gameOn.alive == true && gameOn.gameStart == true) {
 			tim += 1 * Time.deltaTime;
 			if (tim > 10) {
 				Instantiate (boss [(int)i], transform.position, transform.rotation);

@@ -40,10 +40,9 @@ public class createobs1 : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		bool a = true;
-		if (gameOn.alive == a && gameOn.gameStart == a) {
+		if (gameOn.alive == true && gameOn.gameStart == true) {
 		
-			if (createobs == a) {
+			if (createobs == true) {
 				// Spawns one enemy every half second at a random point in the 860 by 860 square
 				// until enemylimit is reached.
 				if (enemycount < enemylimit) {

@@ -18,8 +18,7 @@ public class createobs2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		bool a = true;
-		if (gameOn.alive == a && gameOn.gameStart == a) {
+		if (gameOn.alive == true && gameOn.gameStart == true) {
 			tim += 1 * Time.deltaTime;
 			if (tim > createobs1.createtim) {
 				Instantiate (stones [(int)i], transform.position, transform.rotation);

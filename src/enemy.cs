@@ -130,11 +130,8 @@ public class enemy : MonoBehaviour {
             if (bossmode == 0)
             {
      
-                float a = lifebar.transform.localScale.x - 1;
-
-
                 Vector3 m = lifebar.transform.localScale;
-                m.x = a;
+                m.x -= 1;
 
                 lifebar.transform.localScale = m;
                 Instantiate(Resources.Load("prefbs/starblast1", typeof(GameObject)), transform.position, transform.rotation);
@@ -143,11 +140,8 @@ public class enemy : MonoBehaviour {
             if (bossmode == 1)
             {
 
-                float a = lifebar.transform.localScale.x - 0.1f;
-
-
                 Vector3 m = lifebar.transform.localScale;
-                m.x = a;
+                m.x -= 0.1f;
 
                 lifebar.transform.localScale = m;
                 Instantiate(Resources.Load("prefbs/starblast1", typeof(GameObject)), transform.position, transform.rotation);
@@ -155,11 +149,8 @@ public class enemy : MonoBehaviour {
             if (bossmode == 2)
             {
 
-                float a = lifebar.transform.localScale.x - 0.01f;
-
-
                 Vector3 m = lifebar.transform.localScale;
-                m.x = a;
+                m.x -= 0.01f;
 
                 lifebar.transform.localScale = m;
                 Instantiate(Resources.Load("prefbs/bossblast", typeof(GameObject)), transform.position, transform.rotation);
@@ -176,11 +167,8 @@ public class enemy : MonoBehaviour {
                 if (bossmode == 0)
                 {
                     
-                    float a = lifebar.transform.localScale.x - 1;
-
-                
                     Vector3 m = lifebar.transform.localScale;
-                    m.x = a;
+                    m.x -= 1;
 
                     lifebar.transform.localScale = m;
                     Instantiate(Resources.Load("prefbs/starblast1", typeof(GameObject)), transform.position, transform.rotation);
@@ -190,11 +178,8 @@ public class enemy : MonoBehaviour {
                 if (bossmode == 1)
                 {
                    
-                    float a = lifebar.transform.localScale.x - 0.1f;
-
-
                     Vector3 m = lifebar.transform.localScale;
-                    m.x = a;
+                    m.x -= 0.1f;
 
                     lifebar.transform.localScale = m;
                     Instantiate(Resources.Load("prefbs/starblast1", typeof(GameObject)), transform.position, transform.rotation);
@@ -203,11 +188,8 @@ public class enemy : MonoBehaviour {
                 if (bossmode == 2)
                 {
                 
-                    float a = lifebar.transform.localScale.x - 0.01f;
-
-
                     Vector3 m = lifebar.transform.localScale;
-                    m.x = a;
+                    m.x -= 0.01f;
 
                     lifebar.transform.localScale = m;
                     Instantiate(Resources.Load("prefbs/bossblast", typeof(GameObject)), transform.position, transform.rotation);
@@ -226,11 +208,8 @@ public class enemy : MonoBehaviour {
                 if (bossmode == 0)
                 {
                     
-                    float a = lifebar.transform.localScale.x - 1;
-
-
                     Vector3 m = lifebar.transform.localScale;
-                    m.x = a;
+                    m.x -= 1;
 
                     lifebar.transform.localScale = m;
                     Instantiate(Resources.Load("prefbs/starblast1", typeof(GameObject)), transform.position, transform.rotation);
@@ -240,11 +219,8 @@ public class enemy : MonoBehaviour {
                 if (bossmode == 1)
                 {
                   
-                    float a = lifebar.transform.localScale.x - 0.5f;
-
-
                     Vector3 m = lifebar.transform.localScale;
-                    m.x = a;
+                    m.x -= 0.5f;
 
                     lifebar.transform.localScale = m;
                     Instantiate(Resources.Load("prefbs/starblast1", typeof(GameObject)), transform.position, transform.rotation);
@@ -253,11 +229,8 @@ public class enemy : MonoBehaviour {
                 if (bossmode == 2)
                 {
                     
-                    float a = lifebar.transform.localScale.x - 0.2f;
-
-
                     Vector3 m = lifebar.transform.localScale;
-                    m.x = a;
+                    m.x -= 0.2f;
 
                     lifebar.transform.localScale = m;
                     Instantiate(Resources.Load("prefbs/bossblast", typeof(GameObject)), transform.position, transform.rotation);
@@ -285,11 +258,8 @@ public class enemy : MonoBehaviour {
 			    if (bossmode == 0)
 			    {
 	
-				    float a = lifebar.transform.localScale.x - 1;
-
-
 				    Vector3 m = lifebar.transform.localScale;
-				    m.x = a;
+				    m.x -= 1;
 
 				    lifebar.transform.localScale = m;
 				    Instantiate(Resources.Load("prefbs/starblast1", typeof(GameObject)), transform.position, transform.rotation);
@@ -298,11 +268,8 @@ public class enemy : MonoBehaviour {
 			    if (bossmode == 1)
 			    {
 
-				    float a = lifebar.transform.localScale.x - 0.1f;
-
-
 				    Vector3 m = lifebar.transform.localScale;
-				    m.x = a;
+				    m.x -= 0.1f;
 
 				    lifebar.transform.localScale = m;
 				    Instantiate(Resources.Load("prefbs/starblast1", typeof(GameObject)), transform.position, transform.rotation);
@@ -310,11 +277,8 @@ public class enemy : MonoBehaviour {
 			    if (bossmode == 2)
 			    {
 
-				    float a = lifebar.transform.localScale.x - 0.01f;
-
-
 				    Vector3 m = lifebar.transform.localScale;
-				    m.x = a;
+				    m.x -= 0.01f;
 
 				    lifebar.transform.localScale = m;
 				    Instantiate(Resources.Load("prefbs/bossblast", typeof(GameObject)), transform.position, transform.rotation);
@@ -330,11 +294,8 @@ public class enemy : MonoBehaviour {
 			    if (bossmode == 0)
 			    {
 				    
-				    float a = lifebar.transform.localScale.x - 1;
-
-			    
 				    Vector3 m = lifebar.transform.localScale;
-				    m.x = a;
+				    m.x -= 1;
 
 				    lifebar.transform.localScale = m;
 				    Instantiate(Resources.Load("prefbs/starblast1", typeof(GameObject)), transform.position, transform.rotation);
@@ -344,11 +305,8 @@ public class enemy : MonoBehaviour {
 			    if (bossmode == 1)
 			    {
 			       
-				    float a = lifebar.transform.localScale.x - 0.1f;
-
-
 				    Vector3 m = lifebar.transform.localScale;
-				    m.x = a;
+				    m.x -= 0.1f;
 
 				    lifebar.transform.localScale = m;
 				    Instantiate(Resources.Load("prefbs/starblast1", typeof(GameObject)), transform.position, transform.rotation);
@@ -357,11 +315,8 @@ public class enemy : MonoBehaviour {
 			    if (bossmode == 2)
 			    {
 				
-				    float a = lifebar.transform.localScale.x - 0.01f;
-
-
 				    Vector3 m = lifebar.transform.localScale;
-				    m.x = a;
+				    m.x -= 0.01f;
 
 				    lifebar.transform.localScale = m;
 				    Instantiate(Resources.Load("prefbs/bossblast", typeof(GameObject)), transform.position, transform.rotation);

@@ -23,9 +23,7 @@ public class followscript : MonoBehaviour {
         lookat = GameObject.Find(followobj);
         if (lookat)
         {
-            var GO = lookat.transform.position.y;
-
-            transform.position = new Vector3(transform.position.x,GO,transform.position.z);
+            transform.position = new Vector3(transform.position.x,lookat.transform.position.y,transform.position.z);
             Transform t = (Transform)lookat.GetComponent(typeof(Transform));
             float dist = Vector3.Distance(transform.position, lookat.transform.position);
 

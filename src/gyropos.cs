@@ -12,12 +12,9 @@ void Start () {
 
 // Update is called once per frame
 void Update () {
-        var GO = b.transform.position.y;
-        transform.position = new Vector3(transform.position.x, GO, transform.position.z);
-        GO = b.transform.position.x;
-        transform.position = new Vector3(GO, transform.position.y, transform.position.z);
-        var a = 0;
-        transform.position = new Vector3(transform.position.x, transform.position.y, a);
+        transform.position = new Vector3(transform.position.x, b.transform.position.y, transform.position.z);
+        transform.position = new Vector3(b.transform.position.x, transform.position.y, transform.position.z);
+        transform.position = new Vector3(transform.position.x, transform.position.y, 0);
    
 	
 }

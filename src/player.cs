@@ -34,25 +34,19 @@ public class player : MonoBehaviour
     }
     public virtual void Update()
     {
-        bool active = true;
         // Nothing moves until both flags are set; once the game is over alive goes false, so this
         // whole update stops.
-        if (gameOn.alive == active && gameOn.gameStart == active)
+        if (gameOn.alive == true && gameOn.gameStart == true)
         {
             float halfWidth;
-            int  groundY =  0;
             Vector3  position =  this.transform.position;
-            float  rollZ;
             Vector3  anglesZ;
-            float  rollX;
             Vector3  anglesX;
-            int  keySpin;
             Vector3  keyVelocity;
-            int  mouseSpin;
             Vector3  mouseVelocity;
             // The jet is pinned to height 0 every frame so collisions and tilt cannot lift or sink
             // it.
-            position.y = groundY;
+            position.y = 0;
             this.transform.position = position;
             if (!die)
             {
@@ -82,13 +76,11 @@ public class player : MonoBehaviour
 
                 // The roll values are written to the child body, not to this transform, so the
                 // visual bank does not turn the flight direction.
-                rollZ = this.roll;
                 anglesZ = jetbody.transform.eulerAngles;
-                anglesZ.z = rollZ;
+                anglesZ.z = this.roll;
                 jetbody.transform.eulerAngles = anglesZ;
-                rollX = this.rolly;
                 anglesX = jetbody.transform.eulerAngles;
-                anglesX.x = rollX;
+                anglesX.x = this.rolly;
                 jetbody.transform.eulerAngles = anglesX;
                 // Constant forward speed of 75 units a second along the jet's own z axis.
                 this.transform.Translate(0, 0, 75 * Time.deltaTime);
@@ -111,9 +103,8 @@ public class player : MonoBehaviour
                             // With no key held the bank snaps back level and any spin from
                             // collisions is removed so the jet flies straight.
                             this.roll = 180;
-                            keySpin = 0;
                             keyVelocity = this.GetComponent<Rigidbody>().angularVelocity;
-                            keyVelocity.y = keySpin;
+                            keyVelocity.y = 0;
                             this.GetComponent<Rigidbody>().angularVelocity = keyVelocity;
                         }
 
@@ -142,9 +133,8 @@ public class player : MonoBehaviour
                     {
                         // Spin is cleared only when nothing is pressed, the same way as in key
                         // mode.
-                        mouseSpin = 0;
                         mouseVelocity = this.GetComponent<Rigidbody>().angularVelocity;
-                        mouseVelocity.y = mouseSpin;
+                        mouseVelocity.y = 0;
                         this.GetComponent<Rigidbody>().angularVelocity = mouseVelocity;
                     }
 
@@ -182,11 +172,8 @@ public class player : MonoBehaviour
     /// </summary>
     public virtual void OnCollisionEnter(Collision col)
     {
-        float enemyWidth;
         Vector3  enemyScale;
-        float  blockWidth;
         Vector3  blockScale;
-        float  bulletWidth;
         Vector3  bulletScale;
         if (col.gameObject.tag == "enemy")
         {
@@ -195,9 +182,8 @@ public class player : MonoBehaviour
             // 0.
             if (!(this.lifebar.transform.localScale.x <= 0))
             {
-                enemyWidth = this.lifebar.transform.localScale.x - 1;
                 enemyScale = this.lifebar.transform.localScale;
-                enemyScale.x = enemyWidth;
+                enemyScale.x -= 1;
                 this.lifebar.transform.localScale = enemyScale;
             }
 
@@ -208,9 +194,8 @@ public class player : MonoBehaviour
             Object.Instantiate((GameObject)Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
             if (!(this.lifebar.transform.localScale.x <= 0))
             {
-                blockWidth = this.lifebar.transform.localScale.x - 1;
                 blockScale = this.lifebar.transform.localScale;
-                blockScale.x = blockWidth;
+                blockScale.x -= 1;
                 this.lifebar.transform.localScale = blockScale;
             }
 
@@ -221,9 +206,8 @@ public class player : MonoBehaviour
             Object.Instantiate((GameObject)Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
             if (!(this.lifebar.transform.localScale.x <= 0))
             {
-                bulletWidth = this.lifebar.transform.localScale.x - player.hurt;
                 bulletScale = this.lifebar.transform.localScale;
-                bulletScale.x = bulletWidth;
+                bulletScale.x -= player.hurt;
                 this.lifebar.transform.localScale = bulletScale;
             }
 
@@ -236,15 +220,10 @@ public class player : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider col)
     {
-        float lifeWidth;
         Vector3  lifeScale;
-        float  capWidth;
         Vector3  capScale;
-        float  enemyWidth;
         Vector3  enemyScale;
-        float  blockWidth;
         Vector3  blockScale;
-        float  bulletWidth;
         Vector3  bulletScale;
         if (col.gameObject.tag == "life")
         {
@@ -253,17 +232,15 @@ public class player : MonoBehaviour
             // becomes 1 and not 1.3.
             if (!(this.lifebar.transform.localScale.x >= 1f))
             {
-                lifeWidth = this.lifebar.transform.localScale.x + 0.5f;
                 lifeScale = this.lifebar.transform.localScale;
-                lifeScale.x = lifeWidth;
+                lifeScale.x += 0.5f;
                 this.lifebar.transform.localScale = lifeScale;
             }
 
             if (!(!(this.lifebar.transform.localScale.x > 1f)))
             {
-                capWidth = 1f;
                 capScale = this.lifebar.transform.localScale;
-                capScale.x = capWidth;
+                capScale.x = 1f;
                 this.lifebar.transform.localScale = capScale;
             }
 
@@ -274,9 +251,8 @@ public class player : MonoBehaviour
             Object.Instantiate((GameObject)Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
             if (!(this.lifebar.transform.localScale.x <= 0))
             {
-                enemyWidth = this.lifebar.transform.localScale.x - 1;
                 enemyScale = this.lifebar.transform.localScale;
-                enemyScale.x = enemyWidth;
+                enemyScale.x -= 1;
                 this.lifebar.transform.localScale = enemyScale;
             }
 
@@ -287,9 +263,8 @@ public class player : MonoBehaviour
             Object.Instantiate((GameObject)Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
             if (!(this.lifebar.transform.localScale.x <= 0))
             {
-                blockWidth = this.lifebar.transform.localScale.x - 1;
                 blockScale = this.lifebar.transform.localScale;
-                blockScale.x = blockWidth;
+                blockScale.x -= 1;
                 this.lifebar.transform.localScale = blockScale;
             }
 
@@ -300,9 +275,8 @@ public class player : MonoBehaviour
             Object.Instantiate((GameObject)Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
             if (!(this.lifebar.transform.localScale.x <= 0))
             {
-                bulletWidth = this.lifebar.transform.localScale.x - player.hurt;
                 bulletScale = this.lifebar.transform.localScale;
-                bulletScale.x = bulletWidth;
+                bulletScale.x -= player.hurt;
                 this.lifebar.transform.localScale = bulletScale;
             }
 

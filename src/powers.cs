@@ -21,8 +21,7 @@ public class powers : MonoBehaviour
     }
     public virtual void Update()
     {
-        bool active = true;
-        if (powers.poweron == active)
+        if (powers.poweron == true)
         {
             this.tim = this.tim + 1 * Time.deltaTime;
             // When time runs out, kind goes back to 0 and createpower is allowed to spawn the next
