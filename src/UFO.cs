@@ -64,7 +64,6 @@ public class UFO : MonoBehaviour {
 			GameObject go2;
 			go2=GameObject.Find("f3");
 			if(go){
-				Transform look = (Transform) go.GetComponent(typeof(Transform));
 				float dist = Vector3.Distance(transform.position, go.transform.position);
 				// go2 is used without a null check, so an object named "f3" must exist whenever
 				// "Player" does.
@@ -73,7 +72,7 @@ public class UFO : MonoBehaviour {
 					// circles on its physics body.
 					if (dist <= dist_lim) {
 					    transform.Translate (0, 0, 50 * Time.deltaTime);
-						transform.LookAt(look);
+						transform.LookAt(go.transform);
 						}
 				else if(dist>dist_lim) {
 					transform.Rotate(0, rol * Time.deltaTime, 0);
@@ -107,15 +106,15 @@ public class UFO : MonoBehaviour {
 			if(lifebar.transform.localScale.x>0){
 				if(bossmode==0){
 					lifebar.transform.localScale=new Vector3(lifebar.transform.localScale.x-1 , lifebar.transform.localScale.y,lifebar.transform.localScale.z);
-					Instantiate((GameObject)Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
+					Instantiate(Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
 				}
 				else if(bossmode==1){
 					lifebar.transform.localScale=new Vector3(lifebar.transform.localScale.x-0.1f , lifebar.transform.localScale.y,lifebar.transform.localScale.z);
-					Instantiate((GameObject)Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
+					Instantiate(Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
 				}	
 				else if(bossmode==2){
 					lifebar.transform.localScale=new Vector3(lifebar.transform.localScale.x-0.01f , lifebar.transform.localScale.y,lifebar.transform.localScale.z);
-					Instantiate((GameObject)Resources.Load("prefbs/bossblast" , typeof(GameObject)), transform.position, transform.rotation);
+					Instantiate(Resources.Load("prefbs/bossblast" , typeof(GameObject)), transform.position, transform.rotation);
 				}			
 				}
 			
@@ -128,15 +127,15 @@ public class UFO : MonoBehaviour {
 			if(lifebar.transform.localScale.x>0){
 				if(bossmode==0){
 					lifebar.transform.localScale=new Vector3(lifebar.transform.localScale.x-1 , lifebar.transform.localScale.y,lifebar.transform.localScale.z);
-					Instantiate((GameObject)Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
+					Instantiate(Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
 				}
 				else if(bossmode==1){
 					lifebar.transform.localScale=new Vector3(lifebar.transform.localScale.x-0.1f , lifebar.transform.localScale.y,lifebar.transform.localScale.z);
-					Instantiate((GameObject)Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
+					Instantiate(Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
 				}
 				else if(bossmode==2){
 					lifebar.transform.localScale=new Vector3(lifebar.transform.localScale.x-0.01f , lifebar.transform.localScale.y,lifebar.transform.localScale.z);
-					Instantiate((GameObject)Resources.Load("prefbs/bossblast" , typeof(GameObject)), transform.position, transform.rotation);
+					Instantiate(Resources.Load("prefbs/bossblast" , typeof(GameObject)), transform.position, transform.rotation);
 				}
 			}
 		}
@@ -148,15 +147,15 @@ public class UFO : MonoBehaviour {
 			if(lifebar.transform.localScale.x>0){
 				if(bossmode==0){
 					lifebar.transform.localScale=new Vector3(lifebar.transform.localScale.x-1 , lifebar.transform.localScale.y,lifebar.transform.localScale.z);
-					Instantiate((GameObject)Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
+					Instantiate(Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
 				}
 				else if(bossmode==1){
 					lifebar.transform.localScale=new Vector3(lifebar.transform.localScale.x-0.5f , lifebar.transform.localScale.y,lifebar.transform.localScale.z);
-					Instantiate((GameObject)Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
+					Instantiate(Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
 				}
 				else if(bossmode==2){
 					lifebar.transform.localScale=new Vector3(lifebar.transform.localScale.x-0.2f , lifebar.transform.localScale.y,lifebar.transform.localScale.z);
-					Instantiate((GameObject)Resources.Load("prefbs/bossblast" , typeof(GameObject)), transform.position, transform.rotation);
+					Instantiate(Resources.Load("prefbs/bossblast" , typeof(GameObject)), transform.position, transform.rotation);
 				}
 			}
 		}
@@ -170,15 +169,15 @@ public class UFO : MonoBehaviour {
 			if(lifebar.transform.localScale.x>0){
 				if(bossmode==0){
 					lifebar.transform.localScale=new Vector3(lifebar.transform.localScale.x-1 , lifebar.transform.localScale.y,lifebar.transform.localScale.z);
-					Instantiate((GameObject)Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
+					Instantiate(Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
 				}
 				else if(bossmode==1){
 					lifebar.transform.localScale=new Vector3(lifebar.transform.localScale.x-0.1f , lifebar.transform.localScale.y,lifebar.transform.localScale.z);
-					Instantiate((GameObject)Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
+					Instantiate(Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
 				}	
 				else if(bossmode==2){
 					lifebar.transform.localScale=new Vector3(lifebar.transform.localScale.x-0.01f , lifebar.transform.localScale.y,lifebar.transform.localScale.z);
-					Instantiate((GameObject)Resources.Load("prefbs/bossblast" , typeof(GameObject)), transform.position, transform.rotation);
+					Instantiate(Resources.Load("prefbs/bossblast" , typeof(GameObject)), transform.position, transform.rotation);
 				}			
 				}
 			
@@ -190,15 +189,15 @@ public class UFO : MonoBehaviour {
 			if(lifebar.transform.localScale.x>0){
 				if(bossmode==0){
 					lifebar.transform.localScale=new Vector3(lifebar.transform.localScale.x-1 , lifebar.transform.localScale.y,lifebar.transform.localScale.z);
-					Instantiate((GameObject)Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
+					Instantiate(Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
 				}
 				else if(bossmode==1){
 					lifebar.transform.localScale=new Vector3(lifebar.transform.localScale.x-0.1f , lifebar.transform.localScale.y,lifebar.transform.localScale.z);
-					Instantiate((GameObject)Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
+					Instantiate(Resources.Load("prefbs/starblast1" , typeof(GameObject)), transform.position, transform.rotation);
 				}
 				else if(bossmode==2){
 					lifebar.transform.localScale=new Vector3(lifebar.transform.localScale.x-0.01f , lifebar.transform.localScale.y,lifebar.transform.localScale.z);
-					Instantiate((GameObject)Resources.Load("prefbs/bossblast" , typeof(GameObject)), transform.position, transform.rotation);
+					Instantiate(Resources.Load("prefbs/bossblast" , typeof(GameObject)), transform.position, transform.rotation);
 				}
 			}
 		}

@@ -19,17 +19,17 @@ public class bulletenemy : MonoBehaviour {
 
 	public virtual void OnTriggerEnter(Collider col) {
 		if (col.gameObject.tag == "Player") {
-		Instantiate ((Object) blast, transform.position, transform.rotation);
+		Instantiate (blast, transform.position, transform.rotation);
 		Destroy(gameObject);
 		}	
 		else if (col.gameObject.tag == "pbullet") {
-		Instantiate ((Object) blast, transform.position, transform.rotation);
+		Instantiate (blast, transform.position, transform.rotation);
 		Destroy(gameObject);
 		}	
 		// Matched by object name, not tag, and checked separately, so a shield hit also produces a
 		// blast.
 		if (col.gameObject.name == "shield") {
-		Instantiate ((Object) blast, transform.position, transform.rotation);
+		Instantiate (blast, transform.position, transform.rotation);
 		Destroy(gameObject);
 		}
 		// Stones absorb the shot with no blast.

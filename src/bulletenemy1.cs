@@ -18,14 +18,13 @@ public class bulletenemy1 : MonoBehaviour {
 		GameObject go;
 			go=GameObject.Find("Player");
 			if(go){
-				Transform look = (Transform) go.GetComponent(typeof(Transform));
 			float dist = Vector3.Distance(transform.position, go.transform.position);
 			
 					
 					transform.Translate (0, 0, 100 * Time.deltaTime);
 				// It steers toward the player only while farther than 50 units.
 				if(dist>50&&homing==true)
-				transform.LookAt(look);
+				transform.LookAt(go.transform);
 				// Once within 50 units, homing stays off for good, so the shot flies straight past
 				// a player who dodges.
 				if(dist<50)homing=false;
@@ -35,16 +34,16 @@ public class bulletenemy1 : MonoBehaviour {
 	
 	public virtual void OnTriggerEnter(Collider col) {
 		if (col.gameObject.tag == "Player") {
-			Instantiate ((Object) blast, transform.position, transform.rotation);
+			Instantiate (blast, transform.position, transform.rotation);
 			Destroy(gameObject);
 		}	
 		else if (col.gameObject.tag == "pbullet") {
-			Instantiate ((Object) blast, transform.position, transform.rotation);
+			Instantiate (blast, transform.position, transform.rotation);
 			Destroy(gameObject);
 		}	
 		// Matched by object name, not tag.
 		if (col.gameObject.name == "shield") {
-			Instantiate ((Object) blast, transform.position, transform.rotation);
+			Instantiate (blast, transform.position, transform.rotation);
 			Destroy(gameObject);
 		}
 		if (col.gameObject.tag == "stone") {

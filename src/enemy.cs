@@ -81,12 +81,11 @@ public class enemy : MonoBehaviour {
             if (m)
             {
 
-                Transform t = (Transform)m.GetComponent(typeof(Transform));
                 float dist = Vector3.Distance(transform.position, m.transform.position);
                 // Requires an object named "f3" whenever Player exists; dist1 is not used
                 // afterwards.
                 float dist1 = Vector3.Distance(transform.position, n.transform.position);
-                transform.LookAt(t);
+                transform.LookAt(m.transform);
                 // Outside the stop radius, close in at 50 units per second.
                 if(dist > dist_lim)transform.Translate(0, 0, 50 * Time.deltaTime);
                 if(dist <=dist_lim )

@@ -24,13 +24,12 @@ public class followscript : MonoBehaviour {
         if (lookat)
         {
             transform.position = new Vector3(transform.position.x,lookat.transform.position.y,transform.position.z);
-            Transform t = (Transform)lookat.GetComponent(typeof(Transform));
             float dist = Vector3.Distance(transform.position, lookat.transform.position);
 
             // Stops within 10 units so the follower does not sit on its target.
             if (dist > 10)
             {
-                transform.LookAt(t);
+                transform.LookAt(lookat.transform);
                 // Lerp with a fixed factor moves 9% of the remaining gap per frame by default, so
                 // speed depends on frame rate.
                 transform.position = Vector3.Lerp(transform.position, lookat.transform.position, speed);

@@ -23,9 +23,9 @@ void Update () {
 	transform.position = new Vector3(transform.position.x,0,transform.position.z);
 	GameObject m = GameObject.Find("Player");
 	if(m)
-	{Transform t = (Transform) m.GetComponent(typeof(Transform));
+	{
 	float dist = Vector3.Distance(transform.position,m.transform.position);
-	transform.LookAt(t);
+	transform.LookAt(m.transform);
 	// Approaches at 60 units per second until within dist_lim.
 	if(dist >dist_lim)transform.Translate(0,0,60*Time.deltaTime);
 	if(dist <=50 )

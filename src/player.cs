@@ -71,7 +71,7 @@ public class player : MonoBehaviour
                         ptim += 1;
 
                     if (ptim == 2)
-                        Object.Instantiate((GameObject)Resources.Load("prefbs/360blaast", typeof(GameObject)), this.transform.position, this.transform.rotation);
+                        Object.Instantiate(Resources.Load("prefbs/360blaast", typeof(GameObject)), this.transform.position, this.transform.rotation);
                 }
 
                 // The roll values are written to the child body, not to this transform, so the
@@ -177,7 +177,7 @@ public class player : MonoBehaviour
         Vector3  bulletScale;
         if (col.gameObject.tag == "enemy")
         {
-            Object.Instantiate((GameObject)Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
+            Object.Instantiate(Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
             // No further damage once the bar is empty, but one hit can still push the width below
             // 0.
             if (!(this.lifebar.transform.localScale.x <= 0))
@@ -191,7 +191,7 @@ public class player : MonoBehaviour
 
         if (col.gameObject.tag == "block")
         {
-            Object.Instantiate((GameObject)Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
+            Object.Instantiate(Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
             if (!(this.lifebar.transform.localScale.x <= 0))
             {
                 blockScale = this.lifebar.transform.localScale;
@@ -203,7 +203,7 @@ public class player : MonoBehaviour
 
         if (col.gameObject.tag == "ebullet")
         {
-            Object.Instantiate((GameObject)Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
+            Object.Instantiate(Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
             if (!(this.lifebar.transform.localScale.x <= 0))
             {
                 bulletScale = this.lifebar.transform.localScale;
@@ -227,7 +227,7 @@ public class player : MonoBehaviour
         Vector3  bulletScale;
         if (col.gameObject.tag == "life")
         {
-            Object.Instantiate((GameObject)Resources.Load("prefbs/starblast", typeof(GameObject)), this.transform.position, this.transform.rotation);
+            Object.Instantiate(Resources.Load("prefbs/starblast", typeof(GameObject)), this.transform.position, this.transform.rotation);
             // A pickup adds 0.5 only below full, and the next check clamps the result to 1, so 0.8
             // becomes 1 and not 1.3.
             if (!(this.lifebar.transform.localScale.x >= 1f))
@@ -248,7 +248,7 @@ public class player : MonoBehaviour
 
         if (col.gameObject.tag == "enemy")
         {
-            Object.Instantiate((GameObject)Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
+            Object.Instantiate(Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
             if (!(this.lifebar.transform.localScale.x <= 0))
             {
                 enemyScale = this.lifebar.transform.localScale;
@@ -260,7 +260,7 @@ public class player : MonoBehaviour
 
         if (col.gameObject.tag == "block")
         {
-            Object.Instantiate((GameObject)Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
+            Object.Instantiate(Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
             if (!(this.lifebar.transform.localScale.x <= 0))
             {
                 blockScale = this.lifebar.transform.localScale;
@@ -272,7 +272,7 @@ public class player : MonoBehaviour
 
         if (col.gameObject.tag == "ebullet")
         {
-            Object.Instantiate((GameObject)Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
+            Object.Instantiate(Resources.Load("prefbs/starblast2", typeof(GameObject)), this.transform.position, this.transform.rotation);
             if (!(this.lifebar.transform.localScale.x <= 0))
             {
                 bulletScale = this.lifebar.transform.localScale;
