@@ -67,7 +67,7 @@ public class player : MonoBehaviour
                     this.GetComponent<Collider>().enabled = false;
                     // The counter stops at 10, so it passes 2 once and the blast prefab is spawned
                     // a single time per activation.
-                    if (!(!(ptim < 10)))
+                    if (ptim < 10)
                         ptim += 1;
 
                     if (ptim == 2)
@@ -88,14 +88,14 @@ public class player : MonoBehaviour
                     if (Input.GetKey(KeyCode.RightArrow))
                     {
                         this.transform.Rotate(0, 200 * Time.deltaTime, 0);
-                        if (!(!(this.roll > 160)))
+                        if (this.roll > 160)
                             this.roll -= 1;
                     }
                     else 
                         if (Input.GetKey(KeyCode.LeftArrow))
                         {
                             this.transform.Rotate(0, -200 * Time.deltaTime, 0);
-                            if (!(!(this.roll < 200)))
+                            if (this.roll < 200)
                                 this.roll += 1;
                         }
                         else 
@@ -114,17 +114,17 @@ public class player : MonoBehaviour
                     // bank.
                     halfWidth = Screen.width / 2;
                     if (Input.GetMouseButton(0))
-                        if (!(!(Input.mousePosition.x > halfWidth)))
+                        if (Input.mousePosition.x > halfWidth)
                         {
                             this.transform.Rotate(0, 200 * Time.deltaTime, 0);
-                            if (!(!(this.roll > 160)))
+                            if (this.roll > 160)
                                 this.roll -= 1;
                         }
                         else 
-                            if (!(!(Input.mousePosition.x < halfWidth)))
+                            if (Input.mousePosition.x < halfWidth)
                             {
                                 this.transform.Rotate(0, -200 * Time.deltaTime, 0);
-                                if (!(!(this.roll < 200)))
+                                if (this.roll < 200)
                                     this.roll += 1;
                             }
                             else 
@@ -155,7 +155,7 @@ public class player : MonoBehaviour
                     gameOn.alive = false;
                     jetbody.SetActive(false);
                     this.GetComponent<Collider>().enabled = false;
-                    if (!(!(gameOn.score > PlayerPrefs.GetFloat("score"))))
+                    if (gameOn.score > PlayerPrefs.GetFloat("score"))
                         PlayerPrefs.SetFloat("score", gameOn.score);
 
                 }
@@ -237,7 +237,7 @@ public class player : MonoBehaviour
                 this.lifebar.transform.localScale = lifeScale;
             }
 
-            if (!(!(this.lifebar.transform.localScale.x > 1f)))
+            if (this.lifebar.transform.localScale.x > 1f)
             {
                 capScale = this.lifebar.transform.localScale;
                 capScale.x = 1f;

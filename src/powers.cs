@@ -26,7 +26,7 @@ public class powers : MonoBehaviour
             this.tim = this.tim + 1 * Time.deltaTime;
             // When time runs out, kind goes back to 0 and createpower is allowed to spawn the next
             // pickup.
-            if (!(!(this.tim > this.ptim)))
+            if (this.tim > this.ptim)
             {
                 this.tim = 0;
                 powers.poweron = false;

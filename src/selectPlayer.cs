@@ -33,14 +33,14 @@ public class selectPlayer : MonoBehaviour
         if (playernumber==1)
         {
         // The index stays within 0 to 2.
-        if (!(!(playersShip.playerShip < 2)))
+        if (playersShip.playerShip < 2)
         {
             playersShip.playerShip += 1;
             if (playersShip.playerShip == 1)
                 {
                     // A jet is saved as the choice only if the best score reaches its threshold
                     // (10000 or 50000) and its unlock flag is 1; otherwise it is only previewed.
-                    if (!(!(PlayerPrefs.GetFloat("score") >= 10000)))
+                    if (PlayerPrefs.GetFloat("score") >= 10000)
                     	{
                     if (PlayerPrefs.GetFloat("Ship1") == 1)
                        PlayerPrefs.SetFloat("playerShip", playersShip.playerShip);
@@ -49,7 +49,7 @@ public class selectPlayer : MonoBehaviour
             
             if (playersShip.playerShip == 2)
             {
-                if (!(!(PlayerPrefs.GetFloat("score") >= 50000)))
+                if (PlayerPrefs.GetFloat("score") >= 50000)
 					{
                 if (PlayerPrefs.GetFloat("Ship2") == 1)
                     PlayerPrefs.SetFloat("playerShip", playersShip.playerShip);
@@ -60,14 +60,14 @@ public class selectPlayer : MonoBehaviour
         
         }
 
-     else if (!(playernumber!=2))
+     else if (playernumber == 2)
      {
      if (!(playersShip.playerShip <= 0))
      {
      playersShip.playerShip -= 1;
      if (playersShip.playerShip == 1)
                 {
-                    if (!(!(PlayerPrefs.GetFloat("score") >= 10000)))
+                    if (PlayerPrefs.GetFloat("score") >= 10000)
 					{
                     if (PlayerPrefs.GetFloat("Ship1") == 1)
                        PlayerPrefs.SetFloat("playerShip", playersShip.playerShip);
@@ -76,7 +76,7 @@ public class selectPlayer : MonoBehaviour
             
             if (playersShip.playerShip == 2)
             {
-                if (!(!(PlayerPrefs.GetFloat("score") >= 50000)))
+                if (PlayerPrefs.GetFloat("score") >= 50000)
 					{
                 if (PlayerPrefs.GetFloat("Ship2") == 1)
                     PlayerPrefs.SetFloat("playerShip", playersShip.playerShip);

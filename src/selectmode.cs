@@ -20,10 +20,10 @@ public class selectmode : MonoBehaviour
         GetComponent<Renderer>().material.color = Color.white;
                 mode.Gamemode = modenum;
         // Both modes set tilt control.
-        if (!(this.modenum != 1))
+        if (this.modenum == 1)
             player.controls = 2;
 
-        if (!(this.modenum != 2))
+        if (this.modenum == 2)
             player.controls = 2;
 
     }
