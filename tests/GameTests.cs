@@ -1,5 +1,5 @@
-// One short test for each job of shared/jobs.md, then the rules the jobs rest on. Each builds the few
-// objects its job needs on the stand-in engine, as a scene joins them, and runs frames.
+// One short test for each thing the game does, then the rules those rest on. Each builds the few
+// objects it needs on the stand-in engine, as a scene joins them, and runs frames.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -7,9 +7,9 @@ using Xunit;
 using static UnityEngine.Host;
 using Object = UnityEngine.Object;
 
-public class JobTests
+public class GameTests
 {
-    public JobTests()
+    public GameTests()
     {
         Host.Reset();
         gameOn.alive = gameOn.gameStart = false;
@@ -93,7 +93,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job01_LoadingScreenLoadsScene1()
+    public void LoadingScreenLoadsScene1()
     {
         Host.scenes["1"] = () => Make("menu");
         Make("loading").AddComponent<Loading>();
@@ -104,7 +104,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02_ButtonLoadsItsSceneAndEscapeQuits()
+    public void ButtonLoadsItsSceneAndEscapeQuits()
     {
         Host.scenes["game"] = () => Make("in game");
         var button = Button<goScene>("play");
@@ -126,7 +126,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_ShipChoiceMovesThePreviewAndSavesShip0()
+    public void ShipChoiceMovesThePreviewAndSavesShip0()
     {
         PlayerPrefs.SetFloat("playerShip", 2);
         var ships = Make("ships");
@@ -168,7 +168,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_ModeButtonSetsModeAndControls()
+    public void ModeButtonSetsModeAndControls()
     {
         player.controls = 0;
         var button = Button<selectmode>("mode2");
@@ -179,7 +179,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_RecordsAreWipedAndAHeldDemoButtonWritesTheBestScore()
+    public void RecordsAreWipedAndAHeldDemoButtonWritesTheBestScore()
     {
         PlayerPrefs.SetFloat("wave", 4);
         Make("deletedata").AddComponent<deletedata>();
@@ -199,7 +199,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06_GameWaitsBehindItsStartScreenUntilATap()
+    public void GameWaitsBehindItsStartScreenUntilATap()
     {
         var start = Make("tap to start");
         var on = Make("gameOn").AddComponent<gameOn>();
@@ -216,7 +216,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_JetFliesForwardAndBanksWithTheArrowKeys()
+    public void JetFliesForwardAndBanksWithTheArrowKeys()
     {
         var jet = Jet(0);
         Play();
@@ -252,7 +252,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08_GunFiresTenShotsASecondThatFlyTwoSecondsAndBurst()
+    public void GunFiresTenShotsASecondThatFlyTwoSecondsAndBurst()
     {
         var bullet = Asset(Make("bullet", "pbullet", 2, true));
         bullet.AddComponent<bullet1>().blast = Asset(Make("blast"));
@@ -272,7 +272,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_NextWaveStartsWithOneEnemyMoreWhenAllAreDead()
+    public void NextWaveStartsWithOneEnemyMoreWhenAllAreDead()
     {
         Make("createobs1").AddComponent<createobs1>().stones = Enumerable.Range(0, 12).Select(i => Craft<enemy>(0)).ToArray();
         Make("wave").AddComponent<wave>();
@@ -313,7 +313,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_EnemyChasesFiresFromItsBossmodePointAndDies()
+    public void EnemyChasesFiresFromItsBossmodePointAndDies()
     {
         At(Make("Player", "Player"), 0, 300);
         Make("f3");
@@ -362,7 +362,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11_EnemyShotsFlyBurstOnThePlayerVanishOnStonesAndExpire()
+    public void EnemyShotsFlyBurstOnThePlayerVanishOnStonesAndExpire()
     {
         At(Make("Player", "Player", 5), 0, 300);
         At(Make("stone", "stone", 5), 50, 100);
@@ -398,7 +398,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12_HitsTakeLifeAndNoLifeEndsTheGameAndSavesRecords()
+    public void HitsTakeLifeAndNoLifeEndsTheGameAndSavesRecords()
     {
         var jet = Jet(0);
         var on = Play();
@@ -438,7 +438,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job13_OnePickupComesHomesInAndPower3FiresOneBlast()
+    public void OnePickupComesHomesInAndPower3FiresOneBlast()
     {
         Host.assets["prefbs/360blaast"] = Asset(Make("360blast", "360blast", 1));
         Host.assets["prefbs/360blaast"].AddComponent<e>();
@@ -487,7 +487,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job14_BossComesEveryTenSeconds()
+    public void BossComesEveryTenSeconds()
     {
         Make("createboss").AddComponent<createboss>().boss = new[] { Craft<UFO>(2) };
         Play();
@@ -500,7 +500,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job15_SceneryIsSpawnedEveryCreatetimAtRandomPlaces()
+    public void SceneryIsSpawnedEveryCreatetimAtRandomPlaces()
     {
         createobs1.createtim = 2;
         Make("bgloop").AddComponent<bgloop>().bg = Enumerable.Range(0, 4).Select(i => Asset(Make("block"))).ToArray();
@@ -518,7 +518,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job16_HudShowsScoreAndBestAndAHighscoreTextOnceBeaten()
+    public void HudShowsScoreAndBestAndAHighscoreTextOnceBeaten()
     {
         PlayerPrefs.SetFloat("score", 10);
         gameOn.score = 3;
@@ -544,7 +544,7 @@ public class JobTests
     [InlineData(0, 0.1f)]
     [InlineData(1, 0.05f)]
     [InlineData(2, 0.01f)]
-    public void Job17_SavedShipIsShownAndSetsTheDamagePerShot(float ship, float hurt)
+    public void SavedShipIsShownAndSetsTheDamagePerShot(float ship, float hurt)
     {
         PlayerPrefs.SetFloat("playerShip", ship);
         var jets = Make("jets");
@@ -561,7 +561,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job18_FollowerStops10AwayAndGyroposCopiesXAndY()
+    public void FollowerStops10AwayAndGyroposCopiesXAndY()
     {
         var target = Make("target");
         target.transform.position = new Vector3(30, 5, 100);
@@ -576,7 +576,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job19_EffectsRemoveSpinAndScroll()
+    public void EffectsRemoveSpinAndScroll()
     {
         var spark = Make("spark");
         spark.AddComponent<autodestroy>().tim = 1;
